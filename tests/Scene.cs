@@ -1,0 +1,86 @@
+// Builds the pieces of a scene as the scene files would, and runs frames with held keys.
+using System;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+static class Scene
+{
+    public const int SueloLayer = 8, KidLayer = 9;
+
+    /// <summary>A clean engine, with the layers that the scenes use.</summary>
+    public static void New()
+    {
+        Host.Reset();
+        Host.Layers["Suelo"] = SueloLayer;
+        Host.Layers["Kid"] = KidLayer;
+    }
+
+    public static GameObject Make(string name, float x, float y, string tag = "Untagged", GameObject parent = null)
+    {
+        GameObject o = new GameObject(name) { tag = tag };
+        if (parent != null) o.transform.parent = parent.transform;
+        o.transform.position = new Vector3(x, y, 0);
+        return o;
+    }
+
+    public static T Add<T>(this GameObject o, Action<T> set = null) where T : Component, new()
+    {
+        T c = o.AddComponent<T>();
+        set?.Invoke(c);
+        return c;
+    }
+
+    public static BoxCollider2D Box(this GameObject o, float width, float height, bool trigger = false) =>
+        o.Add<BoxCollider2D>(b => { b.size = new Vector2(width, height); b.isTrigger = trigger; });
+
+    /// <summary>A solid floor on the floor layer whose top is at y.</summary>
+    public static GameObject Floor(float x, float top, float width = 200)
+    {
+        GameObject floor = Make("Suelo", x, top - 0.5f);
+        floor.layer = SueloLayer;
+        floor.Box(width, 1);
+        return floor;
+    }
+
+    /// <summary>The kid "Child" standing at x on a floor at y 0, with its enemy detector.</summary>
+    public static GameObject Kid(float x, int lives = 1)
+    {
+        Floor(0, 0);
+        GameObject kid = Make("Child", x, 0.6f, "Kid");
+        GameObject detector = Make("DetectaEnemigos", x, 0.6f, "Player", kid);
+        detector.layer = KidLayer;
+        detector.Box(0.6f, 1.2f, true);
+        Transform Check(float dx, float dy) => Make("GroundCheck", x + dx, 0.6f + dy, parent: kid).transform;
+        kid.Add<CharacterCKid>(c =>
+        {
+            c.moveSpeed = 90; c.sprintMultiplier = 2; c.sprintDelay = 0.3f; c.initialJumpForce = 300;
+            c.LayersSuelo = 1 << SueloLayer; c.DetectaEnemigos = detector;
+            c.m_GroundCheckUpIzq = Check(-0.2f, -0.5f); c.m_GroundCheckDownIzq = Check(-0.2f, -0.7f);
+            c.m_GroundCheckUpDer = Check(0.2f, -0.5f); c.m_GroundCheckDownDer = Check(0.2f, -0.7f);
+        });
+        kid.Add<ObjectLiveManagerKid>(l => l.Lives = lives);
+        kid.Add<Rigidbody2D>();
+        kid.Box(0.6f, 1.2f);
+        kid.Box(0.6f, 1.2f);
+        return kid;
+    }
+
+    public static void Run(int frames, params string[] keys)
+    {
+        for (int i = 0; i < frames; i++)
+        {
+            Host.Keys.Clear();
+            Host.Keys.UnionWith(keys);
+            Host.Frame();
+        }
+    }
+
+    /// <summary>One frame with the keys pressed, then one frame with none.</summary>
+    public static void Press(params string[] keys)
+    {
+        Run(1, keys);
+        Run(1);
+    }
+}
