@@ -45,6 +45,7 @@ public class CigaTake : MonoBehaviour {
 				if ( ObjectType == 1)
 				{
 					Player.GetComponent<ObjectLiveManagerKid>()._ObjectType = 1;
+					Player.GetComponent<CharacterCKid>().Keys = true;
 					StartCoroutine(QuitBlock());
 				}
 				if ( ObjectType == 2)

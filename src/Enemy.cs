@@ -23,7 +23,7 @@ public class Enemy : MonoBehaviour {
 		
 	//APP chekea si has visto y si has visto activa la corturina con la que muere tu ninio ese
 	void Update () {
-
+		mirador ();
 		if (spotted) {
 			StartCoroutine("Muerte");
 		}

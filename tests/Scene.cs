@@ -77,6 +77,15 @@ static class Scene
         }
     }
 
+    /// <summary>Walks with a or d, the other keys held too, until who reaches x.</summary>
+    public static void Walk(GameObject who, float x, params string[] keys)
+    {
+        string key = x > who.transform.position.x ? "d" : "a";
+        for (int i = 0; i < 1000 && (key == "d" ? who.transform.position.x < x : who.transform.position.x > x); i++)
+            Run(1, [key, .. keys]);
+        Run(1);
+    }
+
     /// <summary>One frame with the keys pressed, then one frame with none.</summary>
     public static void Press(params string[] keys)
     {
