@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
+using static FatherLevel;
 
 public class KidTests
 {
@@ -23,7 +24,7 @@ public class KidTests
             GameObject kid = Scene.Kid(0, lives: 2);
             if (!first) return;
             first = false;
-            GameObject enemy = Scene.Make("Enemy1", 0.5f, 0.6f, "Enemy");
+            GameObject enemy = Make("Enemy1", 0.5f, 0.6f, "Enemy");
             enemy.Box(0.6f, 1.2f, true);
             enemy.Add<Enemy1>(e => e.player = kid.transform);
         });
@@ -42,17 +43,17 @@ public class KidTests
     public void TheKeyTakenWithEOpensTheFinalDoorAndIsSpent()
     {
         GameObject kid = Scene.Kid(0);
-        GameObject key = Scene.Make("Llave", 3, 0.6f);
+        GameObject key = Make("Llave", 3, 0.6f);
         key.Add<SpriteRenderer>();
         key.Box(0.6f, 0.6f, true).enabled = false;
-        CigaTake take = key.Add<CigaTake>(c => { c.ObjectType = 1; c.SpriteUse = Scene.Make("E", 3, 1.5f); c.enabled = false; });
+        CigaTake take = key.Add<CigaTake>(c => { c.ObjectType = 1; c.SpriteUse = Make("E", 3, 1.5f); c.enabled = false; });
         take.SpriteUse.Add<SpriteRenderer>();
-        GameObject letter = Scene.Make("Letra", 3, 2);
+        GameObject letter = Make("Letra", 3, 2);
         letter.SetActive(false);
-        Scene.Make("ActiveKey", 0, 0.6f).Add<ActiveKey>(a => { a.Llave = key; a.Letra = letter; }).gameObject.Box(1, 1, true);
-        GameObject door = Scene.Make("FinalDoor", 6, 0.6f);
+        Make("ActiveKey", 0, 0.6f).Add<ActiveKey>(a => { a.Llave = key; a.Letra = letter; }).gameObject.Box(1, 1, true);
+        GameObject door = Make("FinalDoor", 6, 0.6f);
         door.Box(1, 1.2f, true);
-        FinalDoor final = door.Add<FinalDoor>(f => { f.KeyEnemy = kid; f.SpriteUse = Scene.Make("E", 6, 1.5f); });
+        FinalDoor final = door.Add<FinalDoor>(f => { f.KeyEnemy = kid; f.SpriteUse = Make("E", 6, 1.5f); });
         final.SpriteUse.Add<SpriteRenderer>();
 
         Scene.Walk(kid, 3);
@@ -74,10 +75,10 @@ public class KidTests
         Level(() =>
         {
             Scene.Kid(0);
-            Scene.Make("Enemy", 4, 0.6f).Add<Enemy>(e =>
+            Make("Enemy", 4, 0.6f).Add<Enemy>(e =>
             {
-                e.pointA = Scene.Make("A", 3, sightY).transform;
-                e.pointB = Scene.Make("B", -3, sightY).transform;
+                e.pointA = Make("A", 3, sightY).transform;
+                e.pointB = Make("B", -3, sightY).transform;
             });
         });
         Scene.Run(45);

@@ -2,12 +2,13 @@
 using System;
 using UnityEngine;
 using Xunit;
+using static FatherLevel;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 static class Scene
 {
-    public const int SueloLayer = 8, KidLayer = 9;
+    public const int KidLayer = 9;
 
     /// <summary>A clean engine, with the layers that the scenes use.</summary>
     public static void New()
@@ -15,33 +16,6 @@ static class Scene
         Host.Reset();
         Host.Layers["Suelo"] = SueloLayer;
         Host.Layers["Kid"] = KidLayer;
-    }
-
-    public static GameObject Make(string name, float x, float y, string tag = "Untagged", GameObject parent = null)
-    {
-        GameObject o = new GameObject(name) { tag = tag };
-        if (parent != null) o.transform.parent = parent.transform;
-        o.transform.position = new Vector3(x, y, 0);
-        return o;
-    }
-
-    public static T Add<T>(this GameObject o, Action<T> set = null) where T : Component, new()
-    {
-        T c = o.AddComponent<T>();
-        set?.Invoke(c);
-        return c;
-    }
-
-    public static BoxCollider2D Box(this GameObject o, float width, float height, bool trigger = false) =>
-        o.Add<BoxCollider2D>(b => { b.size = new Vector2(width, height); b.isTrigger = trigger; });
-
-    /// <summary>A solid floor on the floor layer whose top is at y.</summary>
-    public static GameObject Floor(float x, float top, float width = 200)
-    {
-        GameObject floor = Make("Suelo", x, top - 0.5f);
-        floor.layer = SueloLayer;
-        floor.Box(width, 1);
-        return floor;
     }
 
     /// <summary>The kid "Child" standing at x on a floor at y 0, with its enemy detector.</summary>
