@@ -40,7 +40,8 @@ public static class FatherLevel
         return floor;
     }
 
-    static GameObject Shown(string name, GameObject parent, bool active = true)
+    /// <summary>A child object with a hidden sprite: a glow, a sign, a part of a door.</summary>
+    public static GameObject Piece(string name, GameObject parent, bool active = true)
     {
         GameObject o = Make(name, parent.transform.position.x, parent.transform.position.y + 1, parent: parent);
         o.Add<SpriteRenderer>(r => r.enabled = false);
@@ -102,7 +103,7 @@ public static class FatherLevel
         GameObject hammer = Make("Martillo", HammerX, 0.8f);
         hammer.Add<SpriteRenderer>();
         hammer.Box(1, 1, true);
-        hammer.Add<ActionSprite>(a => { a.ObjectType = 3; a.Sprite3 = new Sprite(); a.ActSpr = Shown("E", hammer); });
+        hammer.Add<ActionSprite>(a => { a.ObjectType = 3; a.Sprite3 = new Sprite(); a.ActSpr = Piece("E", hammer); });
 
         GameObject hint = Make("TextoE", 0, -100);
         hint.Box(4, 2, true);
@@ -116,18 +117,25 @@ public static class FatherLevel
         door.Box(1.5f, 1.6f, true);
         door.Add<DoorScript>(d =>
         {
-            d.ActSpr = Shown("E", door);
+            d.ActSpr = Piece("E", door);
             d.TextoE = hint;
-            d.CadenaSprite = Shown("Cadena", door);
-            d.PuertaCerrada = Shown("PuertaCerrada", door);
-            d.PuertaAbierta = PuertaAbierta = Shown("PuertaAbierta", door, false);
+            d.CadenaSprite = Piece("Cadena", door);
+            d.PuertaCerrada = Piece("PuertaCerrada", door);
+            d.PuertaAbierta = PuertaAbierta = Piece("PuertaAbierta", door, false);
         });
 
-        GameObject camera = Make("Main Camera", StartX, 3, "MainCamera");
+        Sounds(padre);
+    }
+
+    /// <summary>The main camera with its music and SoundMusic, whose clips are named after their fields.</summary>
+    public static SoundMusic Sounds(GameObject padre)
+    {
+        GameObject camera = Make("Main Camera", padre.transform.position.x, 3, "MainCamera");
         camera.Add<Camera>();
         camera.Add<AudioSource>();
         SoundMusic sound = camera.Add<SoundMusic>(s => { s.Player = padre; s.Chispa = camera; s.Music = camera.GetComponent<AudioSource>(); });
         foreach (FieldInfo field in typeof(SoundMusic).GetFields())
             if (field.FieldType == typeof(AudioClip)) field.SetValue(sound, new AudioClip { name = field.Name });
+        return sound;
     }
 }

@@ -10,10 +10,14 @@ static class Scene
 {
     public const int KidLayer = 9;
 
-    /// <summary>A clean engine, with the layers that the scenes use.</summary>
+    /// <summary>A clean engine, with the layers that the scenes use and the scripts' statics cleared
+    /// as a new play of the game clears them.</summary>
     public static void New()
     {
         Host.Reset();
+        foreach (Type type in typeof(SoundMusic).Assembly.GetTypes())
+            foreach (System.Reflection.FieldInfo field in type.GetFields(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public))
+                field.SetValue(null, false);
         Host.Layers["Suelo"] = SueloLayer;
         Host.Layers["Kid"] = KidLayer;
     }
@@ -60,10 +64,11 @@ static class Scene
         Run(1);
     }
 
-    /// <summary>One frame with the keys pressed, then one frame with none.</summary>
+    /// <summary>One frame with the keys pressed, then two with none: the physics step after the
+    /// press acts on it, and the frame after that shows it.</summary>
     public static void Press(params string[] keys)
     {
         Run(1, keys);
-        Run(1);
+        Run(2);
     }
 }

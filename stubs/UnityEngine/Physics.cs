@@ -122,8 +122,9 @@ namespace UnityEngine
                 body.force = new Vector2(0, 0);
                 if (body.isKinematic) continue;
                 body.velocity += (new Vector2(0, Gravity * body.gravityScale) + force) * dt;
+                Push(body, body.velocity.x * dt, boxes);
                 Vector3 before = body.transform.position;
-                Vector3 after = before + (Vector3)(body.velocity * dt);
+                Vector3 after = before + new Vector3(0, body.velocity.y * dt, 0);
                 foreach (BoxCollider2D own in boxes.Where(b => b.gameObject == body.gameObject && !b.isTrigger))
                 {
                     float below = own.offset.y - own.size.y / 2;
@@ -156,6 +157,27 @@ namespace UnityEngine
                 if (!now.ContainsKey(pair.Key)) Message(pair.Key, pair.Value, "Exit2D");
             contacts.Clear();
             foreach (KeyValuePair<(BoxCollider2D, BoxCollider2D), bool> pair in now) contacts[pair.Key] = pair.Value;
+        }
+
+        /// <summary>
+        /// Moves the body sideways; a solid box in the way stops it, unless it belongs to a
+        /// dynamic body, which is pushed along. Returns how far the body went.
+        /// </summary>
+        static float Push(Rigidbody2D body, float dx, List<BoxCollider2D> boxes)
+        {
+            float side = System.Math.Sign(dx);
+            foreach (BoxCollider2D own in boxes.Where(b => b.gameObject == body.gameObject && !b.isTrigger))
+                foreach (BoxCollider2D other in boxes.Where(b => !b.isTrigger && b.body != body))
+                {
+                    float gap = side * (other.center.x - own.center.x) - (own.size.x + other.size.x) / 2;
+                    bool level = System.Math.Abs(own.center.y - other.center.y) < (own.size.y + other.size.y) / 2 - 0.01f;
+                    if (side == 0 || !level || gap < -0.01f || gap >= side * dx) continue;
+                    Rigidbody2D pushed = other.body;
+                    float moved = pushed != null && !pushed.isKinematic ? side * Push(pushed, dx - side * System.Math.Max(gap, 0), boxes) : 0;
+                    dx = side * (System.Math.Max(gap, 0) + moved);
+                }
+            body.transform.position += new Vector3(dx, 0, 0);
+            return dx;
         }
 
         static void Message((BoxCollider2D a, BoxCollider2D b) pair, bool trigger, string what)
