@@ -206,4 +206,211 @@ public class FatherLevelTests
         Assert.True(enemy.GetComponent<Animator>().GetBool("Enfado"));
         Assert.Single(Played(), "FXEnemigosEnfurecidos");
     }
+
+    /// <summary>A guard at x 2 facing left: it sees from x -6 and kills what comes within x 0.</summary>
+    static KillEnemy Guard(GameObject padre)
+    {
+        padre.layer = 10;
+        Sounds(padre);
+        GameObject guard = Make("Guardia", 2, 1.1f);
+        guard.Add<SpriteRenderer>();
+        guard.Add<Animator>();
+        guard.Box(1.6f, 1.6f, true);
+        return guard.Add<KillEnemy>(k =>
+        {
+            k.WatchingT = Make("Vista", -6, 1.1f).transform; k.CentralT = guard.transform; k.MuerteT = Make("Muerte", 0, 1.1f).transform;
+            k.LayerPlayer = 1 << 10; k.Player = padre; k.Enemigo = guard;
+        });
+    }
+
+    [Fact]
+    public void AGuardThatSeesHimRunningShootsHim()
+    {
+        GameObject padre = Father(-5);
+        KillEnemy guard = Guard(padre);
+        Scene.Run(20, "d");
+        Assert.Equal(3, padre.GetComponent<ObjectLiveManager>().Lives);
+        Scene.Run(20, "d", "left shift");
+        Scene.Run(60);
+        Assert.True(guard.GetComponent<Animator>().GetBool("Matar"));
+        Assert.Equal(0, padre.GetComponent<ObjectLiveManager>().Lives);
+        Assert.Contains("FXDisparo", Played());
+    }
+
+    [Fact]
+    public void EFromBehindPushesTheGuardDown()
+    {
+        GameObject padre = Father(2.6f);
+        KillEnemy guard = Guard(padre);
+        Scene.Run(2);
+        Assert.True(guard.GetComponent<SpriteRenderer>().enabled);
+        Scene.Press("e");
+        Scene.Run(60);
+        Assert.True(guard.GetComponent<Animator>().GetBool("TirarEnemigo"));
+        Assert.Null(GameObject.Find("Guardia"));
+        Assert.True(padre.GetComponent<CharacterFather>().MovAct);
+        Assert.Equal(3, padre.GetComponent<ObjectLiveManager>().Lives);
+    }
+
+    [Fact]
+    public void TheDoorOpensAndLetsItsEnemyWalkItsWaypoints()
+    {
+        GameObject padre = Father(0);
+        GameObject door = Make("Puerta", 5, 2);
+        door.Add<Animator>();
+        GameObject enemy = Make("Enemigo", 5, 1.1f);
+        enemy.Box(0.6f, 1.6f, true).enabled = false;
+        GameObject end = Make("W", 9, 1.1f);
+        PathFinding walk = enemy.Add<PathFinding>(p => { p.walkspeed = 2; p.Precision = 0.1f; p.target = new[] { end }; p.enabled = false; });
+        enemy.Add<Animator>();
+        enemy.Add<EnemigoPuerta>(e => { e.Player = padre; e.Final = end; });
+        enemy.SetActive(false);
+        Sounds(padre);
+        Make("Disparador", 1.5f, 1.1f).Add<EnemyTrigger>(t => { t.Enemigo = enemy; t.Puerta = door; }).gameObject.Box(1, 2, true);
+        Scene.Run(20, "d");
+        Assert.True(door.GetComponent<Animator>().GetBool("OpenDoor"));
+        Scene.Run(70);
+        Assert.True(enemy.activeSelf && walk.enabled && enemy.GetComponent<BoxCollider2D>().enabled);
+        Assert.InRange(enemy.transform.position.x, 5.5f, 8.9f);
+        Scene.Run(100);
+        Assert.True(enemy.GetComponent<Animator>().GetBool("Idle"));
+        Assert.Single(Played(), "FXEnemigoEnfurecido");
+    }
+
+    [Theory]
+    [InlineData(typeof(Muerte))]
+    [InlineData(typeof(EnemigoEdificio3))]
+    public void TouchingAKillerEndsHisLives(System.Type killer)
+    {
+        GameObject padre = Father(0);
+        GameObject enemy = Make("Enemigo", 1.5f, 1.1f);
+        enemy.Add<Animator>();
+        enemy.Add<SpriteRenderer>();
+        enemy.Box(1, 1.6f, true);
+        enemy.Add<PathFinding>(p => p.target = new[] { enemy });
+        enemy.Add<PathFinding2>(p => p.target = new[] { enemy });
+        enemy.Add<EnemigoPuerta>(e => { e.Player = padre; e.Final = Make("Final", 9, 1); });
+        if (killer == typeof(Muerte)) enemy.Add<Muerte>(m => m.Player = padre);
+        else enemy.Add<EnemigoEdificio3>(e => { e.Player = padre; e.Enemigo = e.Enemigo2 = enemy; });
+        Scene.Run(20, "d");
+        Assert.True(enemy.GetComponent<Animator>().GetBool("Matar"));
+        Assert.False(padre.GetComponent<CharacterFather>().MovAct);
+        Scene.Run(50);
+        Assert.Equal(0, padre.GetComponent<ObjectLiveManager>().Lives);
+    }
+
+    [Theory]
+    [InlineData(typeof(PathFinding), true)]
+    [InlineData(typeof(PathFinding2), false)]
+    [InlineData(typeof(PathfindingRun), true)]
+    public void WalkersFlipToFaceTheNextWaypointAndEndOnTheLast(System.Type walker, bool enabledAtEnd)
+    {
+        GameObject enemy = Make("Enemigo", 0, 0);
+        GameObject[] waypoints = { Make("A", 2, 0), Make("B", -2, 0) };
+        Behaviour walk = (Behaviour)typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(walker).Invoke(enemy, null);
+        walker.GetField("walkspeed").SetValue(walk, 2f);
+        walker.GetField("Precision").SetValue(walk, 0.1f);
+        walker.GetField("target").SetValue(walk, waypoints);
+        Scene.Run(60);
+        Assert.Equal(-1, enemy.transform.localScale.x);
+        Assert.InRange(enemy.transform.position.x, 1, 1.9f);
+        Scene.Run(200);
+        Assert.Equal(-2, enemy.transform.position.x);
+        Assert.Equal(-1, enemy.transform.localScale.x);
+        Assert.Equal(enabledAtEnd, walk.enabled);
+    }
+
+    [Fact]
+    public void APigeonFliesAwayWhenHeComes()
+    {
+        GameObject padre = Father(0);
+        Sounds(padre);
+        GameObject pigeon = Make("Paloma", 2, 1.1f);
+        pigeon.Box(1, 1, true);
+        pigeon.Add<Animator>();
+        pigeon.Add<AudioSource>().Play();
+        PathFinding fly = pigeon.Add<PathFinding>(p => { p.walkspeed = 3; p.Precision = 0.1f; p.target = new[] { Make("Cielo", 8, 8) }; p.enabled = false; });
+        Pidgeon script = pigeon.Add<Pidgeon>();
+        Scene.Run(40, "d");
+        Scene.Run(10);
+        Assert.True(pigeon.GetComponent<Animator>().GetBool("volar"));
+        Assert.True(fly.enabled);
+        Assert.False(script.enabled);
+        Assert.False(pigeon.GetComponent<AudioSource>().isPlaying);
+        Assert.Contains("FXAleteo", Played());
+        Assert.True(pigeon.transform.position.y > 1.5f);
+    }
+
+    [Fact]
+    public void GoingIntoABuildingShowsItsInsideAndGoingOutRestoresIt()
+    {
+        GameObject padre = Father(0);
+        GameObject camera = Sounds(padre).gameObject;
+        GameObject Part(string name, bool active = true) => Piece(name, padre, active);
+        GameObject door = Make("Edificio1", 2, 1.1f);
+        door.Box(1, 2, true);
+        Edificio1Puerta one = door.Add<Edificio1Puerta>(e =>
+        {
+            e.FachadaSprite = Part("Fachada"); e.InteriorColliders = Part("Interior", false); e.Ground = Part("Ground");
+            e.LightsInside = Part("Luces", false); e.PlayerLight = Part("Luz");
+        });
+        one.PlayerLight.Add<Light>();
+        GameObject home = Make("Casa", 6, 1.1f);
+        home.Box(1, 2, true);
+        OutHomeFather outHome = home.Add<OutHomeFather>(o =>
+        {
+            o.Tapa = Part("Tapa"); o.Escalera = Part("Escalera"); o.Paredes = Part("Paredes"); o.TapaEdificio1 = Part("TapaEdificio1");
+            o.MainCamera1 = camera; o.AmbientSong = new AudioClip { name = "AmbientSong" };
+        });
+        Scene.Walk(padre, 2);
+        Assert.False(one.FachadaSprite.activeSelf);
+        Assert.True(one.InteriorColliders.activeSelf && one.LightsInside.activeSelf);
+        Assert.False(one.PlayerLight.GetComponent<Light>().enabled);
+        Assert.Equal(11, one.Ground.GetComponent<SpriteRenderer>().sortingOrder);
+        Scene.Walk(padre, 6);
+        Scene.Run(10);
+        Assert.True(one.FachadaSprite.activeSelf);
+        Assert.False(one.InteriorColliders.activeSelf || one.LightsInside.activeSelf);
+        Assert.True(one.PlayerLight.GetComponent<Light>().enabled);
+        Assert.Equal(6, one.Ground.GetComponent<SpriteRenderer>().sortingOrder);
+        Assert.False(outHome.Tapa.activeSelf);
+        Assert.Equal(11, outHome.Paredes.GetComponent<SpriteRenderer>().sortingOrder);
+        Scene.Walk(padre, 8);
+        Scene.Run(30);
+        Assert.True(outHome.Tapa.activeSelf);
+        Assert.Equal(3, outHome.Paredes.GetComponent<SpriteRenderer>().sortingOrder);
+        Assert.Equal("AmbientSong", camera.GetComponent<AudioSource>().clip.name);
+        camera.GetComponent<AudioSource>().clip = null;
+        Scene.Walk(padre, 6);
+        Scene.Walk(padre, 8);
+        Scene.Run(30);
+        Assert.Null(camera.GetComponent<AudioSource>().clip);
+    }
+
+    [Fact]
+    public void EachSoundFlagPlaysItsClipOnceAndIsCleared()
+    {
+        SoundMusic sound = Sounds(Father(0));
+        sound.Chispa = Make("Chispa", 5, 5);
+        SoundMusic.boolsoundChispas = SoundMusic.boolsoundDisparo = SoundMusic.boolsoundAleteo = true;
+        Scene.Run(5);
+        Assert.Equal(new[] { "FXDisparo", "FXAleteo", "FXChispas" }.OrderBy(n => n), Played().OrderBy(n => n));
+        Assert.False(SoundMusic.boolsoundChispas || SoundMusic.boolsoundDisparo || SoundMusic.boolsoundAleteo);
+    }
+
+    [Fact]
+    public void EachBackgroundFollowsTheCameraByMinusItsZEasedBySmoothing()
+    {
+        GameObject camera = Make("Main Camera", 0, 0, "MainCamera");
+        camera.Add<Camera>();
+        Transform near = Make("Cerca", 0, 0).transform, far = Make("Lejos", 0, 0).transform;
+        near.position = new Vector3(0, 0, -1);
+        far.position = new Vector3(0, 0, 2);
+        Make("Parallax", 0, 0).Add<Parallax>(p => p.backgrounds = new[] { near, far });
+        Scene.Run(1);
+        camera.transform.position = new Vector3(1, 0, 0);
+        Scene.Run(1);
+        Assert.Equal(-0.02f, near.position.x, 4);
+        Assert.Equal(0.04f, far.position.x, 4);
+    }
 }
