@@ -15,7 +15,7 @@ public class Fade : MonoBehaviour {
 			StartCoroutine("FadeOut");
 			
 		}
-		if (GameObject.Find("Hide Seto").GetComponent<Hide>().Hided == false||GameObject.Find("Hide Armario").GetComponent<Hide>().Hided == false||GameObject.Find("Hide Cajas").GetComponent<Hide>().Hided == false)
+		if (GameObject.Find("Hide Seto").GetComponent<Hide>().Hided == false&&GameObject.Find("Hide Armario").GetComponent<Hide>().Hided == false&&GameObject.Find("Hide Cajas").GetComponent<Hide>().Hided == false)
 		{
 			
 			StartCoroutine("FadeIn");

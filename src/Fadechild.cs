@@ -18,7 +18,7 @@ public class Fadechild : MonoBehaviour {
 			StartCoroutine("FadeOut");
 
 		}
-		if (GameObject.Find("Hidding").GetComponent<Hide>().Hided==false||GameObject.Find("Hidding 2").GetComponent<Hide>().Hided == false)
+		if (GameObject.Find("Hidding").GetComponent<Hide>().Hided==false&&GameObject.Find("Hidding 2").GetComponent<Hide>().Hided == false)
 		{
 			StartCoroutine("FadeIn");
 		}

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -85,5 +86,108 @@ public class KidTests
         Assert.Single(Host.Loaded);
         Scene.Run(10);
         Assert.Equal(reloads ? 2 : 1, Host.Loaded.Count);
+    }
+
+    [Fact]
+    public void TheKidWalksRunsPastTheSprintDelayTurnsAndJumpsFromTheFloor()
+    {
+        GameObject kid = Scene.Kid(0);
+        Scene.Run(20, "d");
+        float walked = kid.transform.position.x;
+        Assert.InRange(walked, 0.5f, 0.8f);
+        Scene.Run(20, "d", "left shift");
+        Assert.InRange(kid.transform.position.x - walked, 1.3f, 1.5f);
+        Scene.Run(5, "a");
+        Assert.Equal(-1, kid.transform.localScale.x);
+        Scene.Press("space");
+        Scene.Run(10);
+        Assert.True(kid.transform.position.y > 1.5f);
+        Scene.Run(60);
+        Assert.Equal(0.6f, kid.transform.position.y, 2);
+    }
+
+    [Fact]
+    public void CCrawlsOnlyOutOfACrawlblockZoneAndCrawlingInOneHidesTheDetector()
+    {
+        GameObject kid = Scene.Kid(0);
+        CharacterCKid c = kid.GetComponent<CharacterCKid>();
+        BoxCollider2D detector = c.DetectaEnemigos.GetComponent<BoxCollider2D>();
+        Make("Cajas", 4, 0.6f, "Crawlblock").Box(2, 1.2f, true);
+        Scene.Press("c");
+        Assert.False(c.Crawled);
+        Scene.Walk(kid, 4);
+        Scene.Walk(kid, 6);
+        Scene.Press("c");
+        Assert.True(c.Crawled);
+        Assert.False(kid.GetComponent<BoxCollider2D>().enabled);
+        Assert.Equal(40, c.moveSpeed);
+        Assert.False(c.jump);
+        Scene.Walk(kid, 4);
+        Assert.False(detector.enabled);
+        Scene.Press("c");
+        Assert.True(c.Crawled);
+        Scene.Walk(kid, 1);
+        Assert.True(detector.enabled);
+        Scene.Press("c");
+        Assert.False(c.Crawled);
+        Assert.True(kid.GetComponent<BoxCollider2D>().enabled);
+        Assert.Equal(90, c.moveSpeed);
+    }
+
+    /// <summary>The five hiding places that the faders look for, at x 2, 6, 10, 14 and 18.</summary>
+    static Hide[] HidingPlaces(bool moveblock)
+    {
+        string[] names = { "Hide Seto", "Hide Armario", "Hide Cajas", "Hidding", "Hidding 2" };
+        return names.Select((name, i) =>
+        {
+            GameObject place = Make(name, 2 + 4 * i, 0.6f);
+            place.Box(1, 1.2f, true);
+            return place.Add<Hide>(h => { h.SpriteE = Piece("E", place); h.Moveblock = moveblock; });
+        }).ToArray();
+    }
+
+    [Fact]
+    public void EAtAHidingPlaceHidesAndFreezesTheKidAndEAgainShowsHimWithTheFaders()
+    {
+        GameObject kid = Scene.Kid(0);
+        Hide[] places = HidingPlaces(true);
+        GameObject seto = Make("Seto", 2, 1), door = Make("Puerta", 14, 1);
+        Material fade = seto.Add<SpriteRenderer>().material, fadeChild = door.Add<SpriteRenderer>().material;
+        seto.Add<Fade>();
+        door.Add<Fadechild>();
+        Scene.Walk(kid, 2);
+        Assert.True(places[0].SpriteE.GetComponent<SpriteRenderer>().enabled);
+        Scene.Press("e");
+        Assert.True(places[0].Hided);
+        Assert.Null(GameObject.Find("DetectaEnemigos"));
+        Assert.False(kid.GetComponent<CharacterCKid>().MovAct);
+        Assert.True(fade.color.a < 1);
+        Assert.Equal(1, fadeChild.color.a);
+        Scene.Press("e");
+        Assert.False(places[0].Hided);
+        Assert.NotNull(GameObject.Find("DetectaEnemigos"));
+        Assert.True(kid.GetComponent<CharacterCKid>().MovAct);
+        Assert.Equal(1, fade.color.a);
+    }
+
+    [Theory]
+    [InlineData(1, true)]
+    [InlineData(0, false)]
+    public void TheHideToggleNeedsLivesAndLeavingThePlaceShowsTheKid(int lives, bool hides)
+    {
+        GameObject kid = Scene.Kid(14, lives);
+        Hide hidding = HidingPlaces(false)[3];
+        GameObject door = Make("Puerta", 14, 1);
+        Material fadeChild = door.Add<SpriteRenderer>().material;
+        door.Add<Fadechild>();
+        Scene.Run(2);
+        Scene.Press("e");
+        Assert.Equal(hides, hidding.Hided);
+        Assert.Equal(hides, GameObject.Find("DetectaEnemigos") == null);
+        Assert.Equal(hides, fadeChild.color.a < 1);
+        Scene.Run(30, "d");
+        Assert.False(hidding.Hided);
+        Assert.NotNull(GameObject.Find("DetectaEnemigos"));
+        Assert.Equal(1, fadeChild.color.a);
     }
 }
