@@ -69,20 +69,23 @@ public class KidTests
     }
 
     [Theory]
-    [InlineData(0.6f, true)]
-    [InlineData(5f, false)]
-    public void AnEnemyWhoseSightLineCrossesTheDetectorReloadsTheLevelASecondLater(float sightY, bool reloads)
+    [InlineData(typeof(Enemy), 0.6f, true)]
+    [InlineData(typeof(Enemy), 5f, false)]
+    [InlineData(typeof(EnemydDog), 0.6f, true)]
+    [InlineData(typeof(Carnicero), 0.6f, false)]
+    public void AnEnemyWhoseSightLineCrossesTheDetectorSpotsTheKidAndReloadsTheLevelASecondLater(System.Type kind, float sightY, bool reloads)
     {
+        Component enemy = null;
         Level(() =>
         {
             Scene.Kid(0);
-            Make("Enemy", 4, 0.6f).Add<Enemy>(e =>
-            {
-                e.pointA = Make("A", 3, sightY).transform;
-                e.pointB = Make("B", -3, sightY).transform;
-            });
+            GameObject o = Make("Enemigo", 4, 0.6f);
+            enemy = (Component)typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(kind).Invoke(o, null);
+            kind.GetField("pointA").SetValue(enemy, Make("A", 3, sightY).transform);
+            kind.GetField("pointB").SetValue(enemy, Make("B", -3, sightY).transform);
         });
         Scene.Run(45);
+        Assert.Equal(sightY < 1, kind.GetField("spotted").GetValue(enemy));
         Assert.Single(Host.Loaded);
         Scene.Run(10);
         Assert.Equal(reloads ? 2 : 1, Host.Loaded.Count);
@@ -189,5 +192,119 @@ public class KidTests
         Assert.False(hidding.Hided);
         Assert.NotNull(GameObject.Find("DetectaEnemigos"));
         Assert.Equal(1, fadeChild.color.a);
+    }
+
+    [Fact]
+    public void EAtDissapearBringsOutTheLadderDoorAndSecondKeyAndThePlainTriggersActivateTheirObjects()
+    {
+        GameObject kid = Scene.Kid(0);
+        GameObject Hidden(string name)
+        {
+            GameObject o = Make(name, 0, 10);
+            o.SetActive(false);
+            return o;
+        }
+        GameObject Trigger(string name, float x)
+        {
+            GameObject o = Make(name, x, 0.6f);
+            o.Box(1, 1.2f, true);
+            return o;
+        }
+        GameObject place = Trigger("Dissapear", 2);
+        Dissapear d = place.Add<Dissapear>(x => { x.spriteuse = Piece("E", place); x.Ladder = Hidden("Ladder"); x.FinalDoor = Hidden("FinalDoor"); x.Key2 = Hidden("Key2"); });
+        GameObject open = Hidden("Abierta"), active = Hidden("Trigger"), alarm = Hidden("Alarma");
+        Trigger("Door", 4).Add<Door>(x => x.Open = open);
+        Trigger("ActivarTrigger", 5).Add<ActivarTrigger>(x => x.TriggerParaActivar = active);
+        Trigger("ActiveCarTrigger", 7).Add<ActiveCarTrigger>(x => x.Alarm = alarm);
+        Scene.Walk(kid, 2);
+        Assert.True(d.spriteuse.GetComponent<SpriteRenderer>().enabled);
+        Scene.Press("e");
+        Assert.True(d.Ladder.activeSelf && d.FinalDoor.activeSelf && d.Key2.activeSelf);
+        Scene.Walk(kid, 5.2f);
+        Assert.True(open.activeSelf && active.activeSelf);
+        Assert.False(alarm.activeSelf);
+        Scene.Walk(kid, 7);
+        Assert.True(alarm.activeSelf);
+    }
+
+    /// <summary>The kid at 11.2 beside a car at 12, and an enemy at 20 that hears its alarm.</summary>
+    static GameObject Car(out GameObject enemy)
+    {
+        Scene.Kid(11.2f);
+        enemy = Make("Enemigo", 20, 0.6f, "Enemy");
+        enemy.Add<Rigidbody2D>(r => r.isKinematic = true);
+        enemy.Box(0.6f, 1.2f, true);
+        GameObject car = Make("Coche", 12, 0.6f);
+        car.Box(2, 1.2f, true);
+        car.Add<AudioSource>();
+        return car;
+    }
+
+    [Fact]
+    public void EAtTheCarSendsThePatrolOffAfterTheWarningAndAtTheCarItStopsThenGoesOn()
+    {
+        GameObject car = Car(out GameObject enemy);
+        Enemy1 patrol = enemy.Add<Enemy1>(e => { e.walkSpeed = 5; e.player = GameObject.Find("Child").transform; });
+        AlarmCar alarm = car.Add<AlarmCar>(a => { a.SpriteUse = Piece("E", car); a.Enemigo = enemy; a.Warning = Piece("Aviso", car); a.Stop = Piece("Stop", car, false); });
+        Scene.Run(2);
+        Scene.Press("e");
+        Assert.True(alarm.Warning.GetComponent<SpriteRenderer>().enabled);
+        Assert.False(patrol.RadioOn);
+        Scene.Run(50);
+        Assert.True(patrol.RadioOn);
+        Assert.Equal(11, patrol.wallLeft);
+        Assert.False(alarm.Warning.activeSelf);
+        Scene.Run(70);
+        Assert.False(patrol.RadioOn);
+        Assert.True(alarm.Stop.activeSelf);
+        Assert.False(car.GetComponent<AudioSource>().enabled);
+        float stopped = enemy.transform.position.x;
+        Assert.InRange(stopped, 13, 13.4f);
+        Scene.Run(80);
+        Assert.True(patrol.RadioOn);
+        Assert.True(enemy.transform.position.x < stopped);
+    }
+
+    [Fact]
+    public void EAtTheCarAlarmSendsTheEnemyRunningAndAtTheCarItTurnsAndGoesBack()
+    {
+        GameObject car = Car(out GameObject enemy);
+        PathfindingRun run = enemy.Add<PathfindingRun>(p => { p.walkspeed = 5; p.Precision = 0.1f; p.target = new[] { Make("Coche", 12.5f, 0.6f) }; p.enabled = false; });
+        PathFinding2 back = enemy.Add<PathFinding2>(p => { p.walkspeed = 5; p.Precision = 0.1f; p.target = new[] { Make("Tienda", 20, 0.6f) }; p.enabled = false; });
+        CarAlarm alarm = car.Add<CarAlarm>(a => { a.ActSpr = Piece("E", car); a.Enemigo = enemy; a.Warning = Piece("Aviso", car); a.Radio = Piece("Radio", car); });
+        Scene.Run(2);
+        Scene.Press("e");
+        Assert.False(alarm.Radio.activeSelf);
+        Assert.True(alarm.Warning.GetComponent<SpriteRenderer>().enabled);
+        Scene.Run(50);
+        Assert.True(run.enabled);
+        Scene.Run(110);
+        Assert.Equal(-1, enemy.transform.localScale.x);
+        Scene.Run(200);
+        Assert.True(back.enabled);
+        Assert.False(alarm.Warning.GetComponent<SpriteRenderer>().enabled);
+        Scene.Run(150);
+        Assert.True(enemy.transform.position.x > 13);
+    }
+
+    [Fact]
+    public void TheTowerEnemyTurnsToFaceTheKidThenKillsHim()
+    {
+        GameObject enemy = null;
+        Level(() =>
+        {
+            GameObject kid = Scene.Kid(0);
+            enemy = Make("Torre", 2, 0.6f);
+            GameObject zone = Make("Zona", 2, 0.6f, parent: enemy);
+            zone.Box(4, 2, true);
+            zone.Add<EnemigoTorreScript>(t => { t.warning = Piece("Aviso", enemy); t.Player = kid; t.Enemigo = enemy; });
+        });
+        Scene.Run(10);
+        Assert.True(enemy.transform.InverseTransformPoint(GameObject.Find("Child").transform.position).x > 0);
+        Assert.True(GameObject.Find("Aviso").GetComponent<SpriteRenderer>().enabled);
+        Scene.Run(45);
+        Assert.Equal(0, GameObject.Find("Child").GetComponent<ObjectLiveManagerKid>().Lives);
+        Scene.Run(50);
+        Assert.Equal(2, Host.Loaded.Count);
     }
 }
