@@ -362,6 +362,9 @@ public class FatherLevelTests
             o.Tapa = Part("Tapa"); o.Escalera = Part("Escalera"); o.Paredes = Part("Paredes"); o.TapaEdificio1 = Part("TapaEdificio1");
             o.MainCamera1 = camera; o.AmbientSong = new AudioClip { name = "AmbientSong" };
         });
+        GameObject third = Make("Edificio3", 10, 1.1f);
+        third.Box(1, 2, true);
+        EntrarSalirEdificio3 three = third.Add<EntrarSalirEdificio3>(e => { e.Tapa = Part("Tapa3"); e.Paredes = Part("Paredes3"); e.Fachada2 = Part("Fachada2"); });
         Scene.Walk(padre, 2);
         Assert.False(one.FachadaSprite.activeSelf);
         Assert.True(one.InteriorColliders.activeSelf && one.LightsInside.activeSelf);
@@ -385,6 +388,14 @@ public class FatherLevelTests
         Scene.Walk(padre, 8);
         Scene.Run(30);
         Assert.Null(camera.GetComponent<AudioSource>().clip);
+        Scene.Walk(padre, 10);
+        Scene.Run(10);
+        Assert.False(three.Tapa.activeSelf);
+        Assert.Equal(new[] { 12, 11 }, new[] { three.Fachada2, three.Paredes }.Select(o => o.GetComponent<SpriteRenderer>().sortingOrder));
+        Scene.Walk(padre, 12);
+        Scene.Run(30);
+        Assert.True(three.Tapa.activeSelf);
+        Assert.Equal(3, three.Paredes.GetComponent<SpriteRenderer>().sortingOrder);
     }
 
     [Fact]

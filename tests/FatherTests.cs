@@ -107,6 +107,58 @@ public class FatherTests
     }
 
     [Fact]
+    public void OnStairsHeStandsStillUnlessMovingAndGoingDownOpensThePlatformUnderHim()
+    {
+        GameObject padre = Father(0);
+        StairsFinal stairs = padre.Add<StairsFinal>(f => f.Player = padre);
+        GameObject steps = Make("Escaleras", 0, 0.5f, "Stairs");
+        steps.Box(3, 2, true);
+        EdgeCollider2D edge = steps.Add<EdgeCollider2D>(e => e.isTrigger = true);
+        GameObject platform = Make("Plataforma", 0, 0.05f, "Platforms");
+        BoxCollider2D solid = platform.Box(2, 0.5f);
+        platform.Box(2, 1.2f, true);
+        PlatformEffector2D effector = platform.Add<PlatformEffector2D>();
+        Rigidbody2D body = padre.GetComponent<Rigidbody2D>();
+        CharacterFather cf = padre.GetComponent<CharacterFather>();
+        Scene.Run(3);
+        Assert.True(stairs.OnStairsBool && body.isKinematic && cf.JumpBlock && cf.DesGrounded);
+        Scene.Run(3, "d");
+        Assert.False(body.isKinematic);
+        Scene.Run(3, "s");
+        Assert.False(solid.enabled || effector.enabled || edge.isTrigger);
+        Scene.Run(3);
+        Assert.True(solid.enabled && effector.enabled);
+        Scene.Walk(padre, 2.5f);
+        Assert.False(stairs.OnStairsBool || cf.JumpBlock || cf.DesGrounded);
+        Assert.True(edge.isTrigger);
+    }
+
+    [Fact]
+    public void ABreakableLadderFallsApartWhenHeTouchesIt()
+    {
+        GameObject padre = Father(0);
+        Sounds(padre);
+        GameObject zone = Make("ZonaDestructible", 2, 3);
+        GameObject[] pieces = Enumerable.Range(0, 7).Select(i =>
+        {
+            GameObject piece = Make("Pieza", 2, 2 + i * 0.5f);
+            piece.Add<Rigidbody2D>(r => r.isKinematic = true);
+            piece.Box(0.4f, 0.4f).enabled = false;
+            return piece;
+        }).ToArray();
+        GameObject ladder = Make("EscaleraRota", 2, 1.1f);
+        ladder.Box(1, 2, true);
+        ladder.Add<DestroyLadder>(d => { d.ZonaDestructibleCollidersOff = zone; d.gameObjects = pieces; });
+        Scene.Walk(padre, 1.3f);
+        Assert.False(zone.activeSelf);
+        Assert.All(pieces, p => Assert.True(!p.GetComponent<Rigidbody2D>().isKinematic && p.GetComponent<BoxCollider2D>().enabled));
+        Assert.Null(GameObject.Find("EscaleraRota"));
+        Assert.Contains("FXEscaleraDestruir", Played());
+        Scene.Run(20);
+        Assert.True(pieces[6].transform.position.y < 4.5f);
+    }
+
+    [Fact]
     public void ThreeTsEmptyHisLivesAndHeartsAndTheSceneReloadsAfterTheFadeWithHimAtTheStart()
     {
         GameObject padre = Level();
@@ -176,13 +228,15 @@ public class FatherTests
     }
 
     [Theory]
-    [InlineData(2f, false, 3)]
-    [InlineData(4f, false, 2)]
-    [InlineData(7f, false, 0)]
-    [InlineData(7f, true, 3)]
-    public void AFallCostsOneLifePastAlturaQuitarVidaAndThreePastAlturaMuerteButNoneWhileBlockLive(float height, bool blockLive, int lives)
+    [InlineData(2f, false, 3, 3)]
+    [InlineData(4f, false, 3, 2)]
+    [InlineData(7f, false, 3, 0)]
+    [InlineData(7f, false, 2, 0)]
+    [InlineData(7f, true, 3, 3)]
+    public void AFallCostsOneLifePastAlturaQuitarVidaAndThreePastAlturaMuerteButNoneWhileBlockLive(float height, bool blockLive, int before, int lives)
     {
         GameObject padre = Father(0);
+        padre.GetComponent<ObjectLiveManager>().Lives = before;
         padre.transform.position = new Vector3(0, 1.1f + height, 0);
         Scene.Run(1);
         padre.GetComponent<ObjectLiveManager>().BlockLive = blockLive;
