@@ -30,6 +30,7 @@ public class FatherTests
         padre.GetComponent<Animator>().AddEvent("SaltoNormal", 1.8f, "BoolFallOff");
         Scene.Run(20, "d");
         Assert.Equal(0.5f, cf.InputX);
+        Assert.Equal(0.5f, padre.GetComponent<Animator>().GetFloat("Velocidad"));
         Assert.InRange(padre.transform.position.x, 0.5f, 1);
         Assert.Same(cf.FXPasos, audio.clip);
         Scene.Run(30, "d", "left shift");

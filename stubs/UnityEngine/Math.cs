@@ -19,7 +19,6 @@ namespace UnityEngine
             t = Math.Clamp(t, 0, 1);
             return new Vector2(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t);
         }
-        public override string ToString() => $"({x:0.00}, {y:0.00})";
     }
 
     public struct Vector3
@@ -43,7 +42,6 @@ namespace UnityEngine
             t = Math.Clamp(t, 0, 1);
             return a + (b - a) * t;
         }
-        public override string ToString() => $"({x:0.00}, {y:0.00}, {z:0.00})";
     }
 
     public struct Quaternion

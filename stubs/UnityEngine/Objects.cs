@@ -85,7 +85,12 @@ namespace UnityEngine
         internal bool awoken, started;
 
         public T GetComponent<T>() => gameObject.GetComponent<T>();
-        internal Component Copy() => (Component)MemberwiseClone();
+        internal Component Copy()
+        {
+            Component copy = (Component)MemberwiseClone();
+            copy.awoken = copy.started = false;
+            return copy;
+        }
     }
 
     public class Behaviour : Component
