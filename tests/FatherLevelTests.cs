@@ -7,8 +7,6 @@ public class FatherLevelTests
 {
     public FatherLevelTests() => Scene.New();
 
-    static string[] Played() => Host.Played.Select(c => c.name).ToArray();
-
     static GameObject Body(string name, float x, float y, float width, float height, string tag = "Untagged", bool kinematic = false)
     {
         GameObject o = Make(name, x, y, tag);
@@ -43,7 +41,7 @@ public class FatherLevelTests
         Assert.False(closet.GetComponent<AudioSource>().isPlaying);
         Assert.False(enemy.GetComponent<PathFinding>().enabled);
         Assert.True(enemy.GetComponent<Animator>().GetBool("Golpear"));
-        Assert.Contains("FXEnemigoEnfurecido", Played());
+        Assert.Contains("FXEnemigoEnfurecido", Scene.Played());
     }
 
     [Fact]
@@ -111,7 +109,7 @@ public class FatherLevelTests
         Assert.True(music.isPlaying);
         Assert.True(enemy1.activeSelf && enemy2.activeSelf);
         Assert.True(plat.ActivarPlat);
-        Assert.Contains("FXMoverPalanca", Played());
+        Assert.Contains("FXMoverPalanca", Scene.Played());
         Scene.Run(50);
         Assert.False(dark.activeSelf);
         Assert.True(lit.activeSelf);
@@ -127,7 +125,7 @@ public class FatherLevelTests
         Assert.False(floors[0].GetComponent<Rigidbody2D>().isKinematic);
         Assert.True(enemy1.GetComponent<Animator>().GetBool("Morir"));
         Assert.True(solid.activeSelf);
-        Assert.Contains("FXDerrumbeSuelo", Played());
+        Assert.Contains("FXDerrumbeSuelo", Scene.Played());
     }
 
     [Theory]
@@ -152,7 +150,7 @@ public class FatherLevelTests
         Assert.False(plat.PlataformaRota);
         Assert.Equal(1.1f, platform.transform.position.y);
         Assert.Equal(!armed, GameObject.Find("TextoE(Clone)") != null);
-        Assert.DoesNotContain("FXMoverPlataforma", Played());
+        Assert.DoesNotContain("FXMoverPlataforma", Scene.Played());
     }
 
     /// <summary>An enemy below at x 6 watching towards the father, with its three walkers.</summary>
@@ -204,7 +202,7 @@ public class FatherLevelTests
         plat.PlataformaRota = true;
         Scene.Run(20);
         Assert.True(enemy.GetComponent<Animator>().GetBool("Enfado"));
-        Assert.Single(Played(), "FXEnemigosEnfurecidos");
+        Assert.Single(Scene.Played(), "FXEnemigosEnfurecidos");
     }
 
     /// <summary>A guard at x 2 facing left: it sees from x -6 and kills what comes within x 0.</summary>
@@ -234,7 +232,7 @@ public class FatherLevelTests
         Scene.Run(60);
         Assert.True(guard.GetComponent<Animator>().GetBool("Matar"));
         Assert.Equal(0, padre.GetComponent<ObjectLiveManager>().Lives);
-        Assert.Contains("FXDisparo", Played());
+        Assert.Contains("FXDisparo", Scene.Played());
     }
 
     [Fact]
@@ -274,7 +272,7 @@ public class FatherLevelTests
         Assert.InRange(enemy.transform.position.x, 5.5f, 8.9f);
         Scene.Run(100);
         Assert.True(enemy.GetComponent<Animator>().GetBool("Idle"));
-        Assert.Single(Played(), "FXEnemigoEnfurecido");
+        Assert.Single(Scene.Played(), "FXEnemigoEnfurecido");
     }
 
     [Theory]
@@ -337,7 +335,7 @@ public class FatherLevelTests
         Assert.True(fly.enabled);
         Assert.False(script.enabled);
         Assert.False(pigeon.GetComponent<AudioSource>().isPlaying);
-        Assert.Contains("FXAleteo", Played());
+        Assert.Contains("FXAleteo", Scene.Played());
         Assert.True(pigeon.transform.position.y > 1.5f);
     }
 
@@ -405,7 +403,7 @@ public class FatherLevelTests
         sound.Chispa = Make("Chispa", 5, 5);
         SoundMusic.boolsoundChispas = SoundMusic.boolsoundDisparo = SoundMusic.boolsoundAleteo = true;
         Scene.Run(5);
-        Assert.Equal(new[] { "FXDisparo", "FXAleteo", "FXChispas" }.OrderBy(n => n), Played().OrderBy(n => n));
+        Assert.Equal(new[] { "FXDisparo", "FXAleteo", "FXChispas" }.OrderBy(n => n), Scene.Played().OrderBy(n => n));
         Assert.False(SoundMusic.boolsoundChispas || SoundMusic.boolsoundDisparo || SoundMusic.boolsoundAleteo);
     }
 

@@ -9,8 +9,6 @@ public class FatherTests
 {
     public FatherTests() => Scene.New();
 
-    static string[] Played() => Host.Played.Select(c => c.name).ToArray();
-
     /// <summary>The piece of scene 2 that the example plays, loaded as the game loads it.</summary>
     static GameObject Level()
     {
@@ -154,7 +152,7 @@ public class FatherTests
         Assert.False(zone.activeSelf);
         Assert.All(pieces, p => Assert.True(!p.GetComponent<Rigidbody2D>().isKinematic && p.GetComponent<BoxCollider2D>().enabled));
         Assert.Null(GameObject.Find("EscaleraRota"));
-        Assert.Contains("FXEscaleraDestruir", Played());
+        Assert.Contains("FXEscaleraDestruir", Scene.Played());
         Scene.Run(20);
         Assert.True(pieces[6].transform.position.y < 4.5f);
     }
@@ -175,7 +173,7 @@ public class FatherTests
         Assert.False(padre.GetComponent<CharacterFather>().MovAct);
         Scene.Run(60);
         Assert.True(padre.GetComponent<ObjectLiveManager>().Fade.enabled);
-        Assert.Contains("FXMuerte", Played());
+        Assert.Contains("FXMuerte", Scene.Played());
         Assert.Single(Host.Loaded);
         Scene.Run(120);
         Assert.Equal(new[] { 2, 2 }, Host.Loaded);
@@ -192,7 +190,7 @@ public class FatherTests
         Scene.Press("e");
         Assert.Equal(3, lives._ObjectType);
         Assert.True(lives.HammerImage.activeSelf);
-        Assert.Contains("FXCogerItem", Played());
+        Assert.Contains("FXCogerItem", Scene.Played());
         Scene.Run(20);
         Assert.Null(GameObject.Find("Martillo"));
         Scene.Walk(padre, DoorX);
@@ -201,7 +199,7 @@ public class FatherTests
         Assert.False(GameObject.Find("PuertaCerrada") != null);
         Assert.Equal(0, lives._ObjectType);
         Assert.False(lives.HammerImage.activeSelf);
-        Assert.Contains("FXRomperCandado", Played());
+        Assert.Contains("FXRomperCandado", Scene.Played());
         Scene.Run(30);
         Assert.True(padre.GetComponent<CharacterFather>().MovAct);
     }
@@ -327,7 +325,7 @@ public class FatherTests
         Scene.Press("e");
         Scene.Run(10);
         Assert.False(w.VentanaSprite.activeSelf);
-        Assert.Contains("FXRomperCristal", Played());
+        Assert.Contains("FXRomperCristal", Scene.Played());
         Scene.Run(20);
         Scene.Press("e");
         Scene.Run(50);

@@ -1,5 +1,6 @@
 // Builds the pieces of a scene as the scene files would, and runs frames with held keys.
 using System;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 using static FatherLevel;
@@ -44,6 +45,9 @@ static class Scene
         kid.Box(0.6f, 1.2f);
         return kid;
     }
+
+    /// <summary>The names of the clips played so far.</summary>
+    public static string[] Played() => Host.Played.Select(c => c.name).ToArray();
 
     public static void Run(int frames, params string[] keys)
     {

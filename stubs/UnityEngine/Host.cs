@@ -34,9 +34,8 @@ namespace UnityEngine
         /// <summary>Forgets every object and all the engine's state.</summary>
         public static void Reset()
         {
-            foreach (GameObject o in objects) o.gone = true;
-            objects.Clear(); routines.Clear(); destroyed.Clear(); Physics2D.contacts.Clear();
-            Keys.Clear(); keysBefore.Clear(); Layers.Clear(); Scenes.Clear(); Played.Clear(); Loaded.Clear();
+            Unload();
+            destroyed.Clear(); Keys.Clear(); keysBefore.Clear(); Layers.Clear(); Scenes.Clear(); Played.Clear(); Loaded.Clear();
             Time.time = 0; Time.deltaTime = 0; Time.timeScale = 1;
             FrameCount = 0; activeScene = 0; sceneToLoad = null; QuitRequested = false;
             EventSystems.EventSystem.current = null;
@@ -69,12 +68,18 @@ namespace UnityEngine
             if (sceneToLoad is int index)
             {
                 sceneToLoad = null;
-                foreach (GameObject o in objects) o.gone = true;
-                objects.Clear(); routines.Clear(); Physics2D.contacts.Clear();
+                Unload();
                 activeScene = index;
                 Loaded.Add(index);
                 if (Scenes.TryGetValue(index, out Action build)) build();
             }
+        }
+
+        /// <summary>Every object of the scene goes, with its coroutines and contacts.</summary>
+        static void Unload()
+        {
+            foreach (GameObject o in objects) o.gone = true;
+            objects.Clear(); routines.Clear(); Physics2D.contacts.Clear();
         }
 
         static List<Component> Live() => objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).ToList();
