@@ -223,13 +223,13 @@ public class ObjectLiveManager : MonoBehaviour
 
     }
     /// <summary>
-    /// Sets both the total fall and the reference height to 0.
+    /// Sets the total fall to 0 and the reference height to his current height.
     /// </summary>
     public void VolverA0()
     {
 
         DistanciaCaida = 0;
-        LastYPosition = 0;
+        LastYPosition = transform.position.y;
 
 
     }

@@ -232,16 +232,22 @@ public class FatherTests
     [InlineData(7f, false, 3, 0)]
     [InlineData(7f, false, 2, 0)]
     [InlineData(7f, true, 3, 3)]
-    public void AFallCostsOneLifePastAlturaQuitarVidaAndThreePastAlturaMuerteButNoneWhileBlockLive(float height, bool blockLive, int before, int lives)
+    [InlineData(0f, false, 3, 3, -4.2f)]
+    [InlineData(4f, false, 3, 2, -4.2f)]
+    public void AFallCostsOneLifePastAlturaQuitarVidaAndThreePastAlturaMuerteButNoneWhileBlockLiveOnAnyFloor(float height, bool blockLive, int before, int lives, float floor = 0.3f)
     {
         GameObject padre = Father(0);
-        padre.GetComponent<ObjectLiveManager>().Lives = before;
-        padre.transform.position = new Vector3(0, 1.1f + height, 0);
+        ObjectLiveManager manager = padre.GetComponent<ObjectLiveManager>();
+        manager.Lives = before;
         Scene.Run(1);
-        padre.GetComponent<ObjectLiveManager>().BlockLive = blockLive;
+        manager.BlockLive = true;
+        GameObject.Find("Suelo").transform.position = new Vector3(0, floor - 0.5f, 0);
+        padre.transform.position = new Vector3(0, floor + 0.8f + height, 0);
+        Scene.Run(1);
+        manager.BlockLive = blockLive;
         Scene.Run(80);
-        Assert.Equal(1.1f, padre.transform.position.y, 2);
-        Assert.Equal(lives, padre.GetComponent<ObjectLiveManager>().Lives);
+        Assert.Equal(floor + 0.8f, padre.transform.position.y, 2);
+        Assert.Equal(lives, manager.Lives);
     }
 
     [Fact]
