@@ -88,6 +88,13 @@ public static class FatherLevel
         anim.AddEvent("PadreCogiendo2", 0, "CogerItem");
         anim.AddEvent("PadreCogiendo2", 0.3f, "BoolCogiendo2Off");
         anim.AddEvent("PadreCogiendo", 0.3f, "BoolCogiendoOff");
+        anim.SetTag("SaltoNormal", "SaltoSin");
+        anim.SetTag("SaltoCorriendo", "SaltoCorr");
+        anim.AddEvent("SaltoNormal", 1.5f, "BoolFallOff");
+        anim.AddEvent("SaltoCorriendo", 1.5f, "BoolFallOff");
+        // Each clip ends back in "Idle 0", so that playing its state again starts it over.
+        foreach ((string clip, float end) in new[] { ("PadreCogiendo2", 0.4f), ("PadreCogiendo", 0.4f), ("SaltoNormal", 1.6f), ("SaltoCorriendo", 1.6f) })
+            anim.AddEvent(clip, end, "IdleVolver");
         padre.Add<Rigidbody2D>();
         padre.Add<AudioSource>();
         padre.Box(0.6f, 1.6f);

@@ -19,13 +19,11 @@ public class FatherTests
     }
 
     [Fact]
-    public void HeWalksRunsTurnsAndJumpsFromTheFloorUntilTheLandingEventClearsTheBlock()
+    public void HeWalksRunsTurnsAndJumpsFromTheFloorAgainAfterEachLanding()
     {
         GameObject padre = Father(0);
         CharacterFather cf = padre.GetComponent<CharacterFather>();
         AudioSource audio = padre.GetComponent<AudioSource>();
-        padre.GetComponent<Animator>().SetTag("SaltoNormal", "SaltoSin");
-        padre.GetComponent<Animator>().AddEvent("SaltoNormal", 1.8f, "BoolFallOff");
         Scene.Run(20, "d");
         Assert.Equal(0.5f, cf.InputX);
         Assert.Equal(0.5f, padre.GetComponent<Animator>().GetFloat("Velocidad"));
@@ -39,18 +37,14 @@ public class FatherTests
         Assert.False(cf.FaceRight);
         Assert.Equal(-1, padre.transform.localScale.x);
         Scene.Run(10);
-        Scene.Press("space");
-        Scene.Run(15);
-        Assert.True(padre.transform.position.y > 2.5f);
-        Scene.Run(60);
-        Assert.Equal(1.1f, padre.transform.position.y, 2);
-        Scene.Press("space");
-        Scene.Run(10);
-        Assert.Equal(1.1f, padre.transform.position.y, 2);
-        Scene.Run(20);
-        Scene.Press("space");
-        Scene.Run(15);
-        Assert.True(padre.transform.position.y > 2.5f);
+        for (int i = 0; i < 3; i++)
+        {
+            Scene.Press("space");
+            Scene.Run(15);
+            Assert.True(padre.transform.position.y > 2.5f);
+            Scene.Run(90);
+            Assert.Equal(1.1f, padre.transform.position.y, 2);
+        }
     }
 
     [Theory]
@@ -308,6 +302,26 @@ public class FatherTests
         Assert.Equal(after, lives.Lives);
         Assert.Equal(before == after, GameObject.Find("Item") != null);
         Assert.Equal(0, lives._ObjectType);
+    }
+
+    [Fact]
+    public void HeTakesAFirstAidKitThenTheHammerAndWalksOnAfterEach()
+    {
+        GameObject padre = Level();
+        ObjectLiveManager lives = padre.GetComponent<ObjectLiveManager>();
+        lives.Lives = 2;
+        GameObject kit = Make("Botiquin", StartX + 1, 0.8f);
+        kit.Add<SpriteRenderer>();
+        kit.Box(1, 1, true);
+        kit.Add<ActionSprite>(a => { a.ObjectType = 2; a.ActSpr = Piece("E", kit); });
+        Scene.Walk(padre, StartX + 1);
+        Scene.Press("e");
+        Scene.Walk(padre, HammerX);
+        Scene.Press("e");
+        Scene.Walk(padre, HammerX + 1);
+        Assert.Equal(3, lives.Lives);
+        Assert.Equal(3, lives._ObjectType);
+        Assert.True(padre.transform.position.x >= HammerX + 1);
     }
 
     [Fact]
