@@ -257,14 +257,20 @@ public class FatherTests
         Assert.Equal(new[] { 1 }, Host.Loaded);
     }
 
+    /// <summary>An item of the type on the floor at x.</summary>
+    static void ItemAt(float x, int type)
+    {
+        GameObject item = Make("Item", x, 0.8f);
+        item.Add<SpriteRenderer>();
+        item.Box(1, 1, true);
+        item.Add<ActionSprite>(a => { a.ObjectType = type; a.ActSpr = Piece("E", item); });
+    }
+
     static ObjectLiveManager Item(int type, System.Action<ObjectLiveManager> set = null)
     {
         GameObject padre = Father(0);
         set?.Invoke(padre.GetComponent<ObjectLiveManager>());
-        GameObject item = Make("Item", 0, 0.8f);
-        item.Add<SpriteRenderer>();
-        item.Box(1, 1, true);
-        item.Add<ActionSprite>(a => { a.ObjectType = type; a.ActSpr = Piece("E", item); });
+        ItemAt(0, type);
         Scene.Run(2);
         Scene.Press("e");
         Scene.Run(10);
@@ -310,10 +316,7 @@ public class FatherTests
         GameObject padre = Level();
         ObjectLiveManager lives = padre.GetComponent<ObjectLiveManager>();
         lives.Lives = 2;
-        GameObject kit = Make("Botiquin", StartX + 1, 0.8f);
-        kit.Add<SpriteRenderer>();
-        kit.Box(1, 1, true);
-        kit.Add<ActionSprite>(a => { a.ObjectType = 2; a.ActSpr = Piece("E", kit); });
+        ItemAt(StartX + 1, 2);
         Scene.Walk(padre, StartX + 1);
         Scene.Press("e");
         Scene.Walk(padre, HammerX);
