@@ -90,8 +90,13 @@ public static class FatherLevel
         anim.AddEvent("PadreCogiendo", 0.3f, "BoolCogiendoOff");
         anim.SetTag("SaltoNormal", "SaltoSin");
         anim.SetTag("SaltoCorriendo", "SaltoCorr");
-        anim.AddEvent("SaltoNormal", 1.5f, "BoolFallOff");
-        anim.AddEvent("SaltoCorriendo", 1.5f, "BoolFallOff");
+        // Each jump turns into its fall at 0.5 s, before its top, and ends its fall at 1.5 s, after he lands.
+        foreach (string salto in new[] { "SaltoNormal", "SaltoCorriendo" })
+        {
+            anim.AddEvent(salto, 0.5f, "BoolJumpFallOn");
+            anim.AddEvent(salto, 1.5f, "BoolFallOff");
+            anim.AddEvent(salto, 1.5f, "BoolFallOff2");
+        }
         // Each clip ends back in "Idle 0", so that playing its state again starts it over.
         foreach ((string clip, float end) in new[] { ("PadreCogiendo2", 0.4f), ("PadreCogiendo", 0.4f), ("SaltoNormal", 1.6f), ("SaltoCorriendo", 1.6f) })
             anim.AddEvent(clip, end, "IdleVolver");

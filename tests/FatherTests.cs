@@ -47,15 +47,22 @@ public class FatherTests
         }
     }
 
+    /// <summary>The father at x -0.3 with his Grab trigger at his hands, beside a ledge to his right whose top is at y.</summary>
+    static GameObject Ledge(float top)
+    {
+        GameObject padre = Father(-0.3f);
+        Make("Grab", 0.1f, 2, parent: padre).Box(0.3f, 0.3f, true).gameObject.Add<Grab>(g => g.Player = padre);
+        Floor(5, top, 10).name = "Cornisa";
+        Make("Borde", 0.05f, top, "ColIz").Box(0.2f, 0.2f, true);
+        return padre;
+    }
+
     [Theory]
     [InlineData("w", 4.8f)]
     [InlineData("s", 1.1f)]
     public void HisGrabTriggerHangsHimFromALedgeThenWClimbsOnItAndSDropsHim(string key, float y)
     {
-        GameObject padre = Father(-0.3f);
-        Make("Grab", 0.1f, 2, parent: padre).Box(0.3f, 0.3f, true).gameObject.Add<Grab>(g => g.Player = padre);
-        Floor(5, 4, 10).name = "Cornisa";
-        Make("Borde", 0.05f, 4, "ColIz").Box(0.2f, 0.2f, true);
+        GameObject padre = Ledge(4);
         CharacterFather cf = padre.GetComponent<CharacterFather>();
         Scene.Press("space");
         Scene.Run(20);
@@ -69,6 +76,25 @@ public class FatherTests
         Assert.True(cf.MovAct);
         Assert.Equal(y, padre.transform.position.y, 1);
         Assert.Equal(3, padre.GetComponent<ObjectLiveManager>().Lives);
+    }
+
+    [Fact]
+    public void DroppedFromALedgeMetOnHisWayDownHeJumpsAndHangsFromItAgain()
+    {
+        GameObject padre = Ledge(3);
+        CharacterFather cf = padre.GetComponent<CharacterFather>();
+        for (int i = 0; i < 2; i++)
+        {
+            Scene.Press("space");
+            Scene.Run(30);
+            Assert.False(cf.Grabbed);
+            Scene.Run(40);
+            Assert.True(cf.Grabbed);
+            Scene.Press("s");
+            Scene.Run(60);
+            Assert.Equal(1.1f, padre.transform.position.y, 2);
+            Scene.Walk(padre, -0.3f);
+        }
     }
 
     [Fact]
