@@ -30,8 +30,9 @@ public class AlarmCar: MonoBehaviour {
 	}
 	void OnTriggerStay2D (Collider2D other) {
 		if (other.gameObject.tag == "Kid") {
-			if (Input.GetKeyDown ("e")) {
+			if (CharacterCKid.actuar) {
 				StartCoroutine("Delay");
+				Warning.SetActive (true);
 				Warning.GetComponent<SpriteRenderer>().enabled = true;	
 			}
 		}

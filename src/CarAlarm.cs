@@ -21,7 +21,7 @@ public class CarAlarm : MonoBehaviour {
 	}
 	void OnTriggerStay2D(Collider2D other){
 		if (other.gameObject.tag == "Kid") {
-			if (Input.GetKeyDown ("e")) {
+			if (CharacterCKid.actuar) {
 				Radio.SetActive(false);
 				StartCoroutine("EnemigoDelay");
 			}

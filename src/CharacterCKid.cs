@@ -26,6 +26,9 @@ public class CharacterCKid : MonoBehaviour
 	public bool Keys;
 	public bool MovAct = true;
 	public bool jump = true;
+	//e pulsada en Update: vale durante el siguiente paso de fisica, donde la leen los triggers
+	public static bool actuar;
+	private bool pulsadoE;
 
 	//raycast up and down
 	public Transform m_GroundCheckUpIzq;
@@ -72,6 +75,11 @@ public class CharacterCKid : MonoBehaviour
 		if(Input.GetButtonDown("Jump") &&  isGrounded && MovAct && jump) {
 
 			playerJumped = true;
+		}
+
+		if(Input.GetKeyDown ("e")) {
+
+			pulsadoE = true;
 		}
 
 		if (Input.GetButtonDown("Horizontal")) 
@@ -152,6 +160,8 @@ public class CharacterCKid : MonoBehaviour
 			GetComponent<Rigidbody2D>().AddForce (new Vector2(0, initialJumpForce));
 			playerJumped = false;
 		}
+		actuar = pulsadoE;
+		pulsadoE = false;
 	
 	}
 	//SI el trigger esta en el arbusto de las cajas desactiva el raycast del pasillo y al salir lo reactiva

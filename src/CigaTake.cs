@@ -40,7 +40,7 @@ public class CigaTake : MonoBehaviour {
 		if (col.gameObject.tag == "Kid")
 		{
 			SpriteUse.GetComponent<SpriteRenderer>().enabled = true;
-			if (Input.GetKeyDown("e") && Player.GetComponent<ObjectLiveManagerKid>()._ObjectType == 0)
+			if (CharacterCKid.actuar && Player.GetComponent<ObjectLiveManagerKid>()._ObjectType == 0)
 			{
 				if ( ObjectType == 1)
 				{

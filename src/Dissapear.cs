@@ -19,10 +19,16 @@ public class Dissapear : MonoBehaviour {
 		}
 	}  
 
+	void OnTriggerExit2D (Collider2D other) {
+		if (other.gameObject.tag == "Kid") {
+			spriteuse.GetComponent<SpriteRenderer> ().enabled = false;
+		}
+	}
+
 	void OnTriggerStay2D (Collider2D col) 
 	{
 		if(col.tag == "Kid") {
-			if (Input.GetKeyDown ("e")) {
+			if (CharacterCKid.actuar) {
 				Ladder.SetActive(true);
 				FinalDoor.SetActive(true);
 				Key2.SetActive(true);

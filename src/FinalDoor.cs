@@ -19,7 +19,7 @@ public class FinalDoor : MonoBehaviour {
 	void OnTriggerStay2D (Collider2D other) {
 		if (other.gameObject.tag == "Kid") {
 			SpriteUse.GetComponent<SpriteRenderer> ().enabled = true;
-			if (Input.GetKeyDown (KeyCode.E) && this.KeyEnemy.GetComponent<CharacterCKid> ().Keys == true) {
+			if (CharacterCKid.actuar && this.KeyEnemy.GetComponent<CharacterCKid> ().Keys == true) {
 				key = true;
 				this.KeyEnemy.GetComponent<CharacterCKid> ().Keys = false;
 			}

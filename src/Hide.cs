@@ -29,7 +29,7 @@ public class Hide : MonoBehaviour {
 		void OnTriggerStay2D (Collider2D other) {
 			if (other.gameObject.tag == "Kid") {
 			if (other.GetComponent<ObjectLiveManagerKid> ().Lives > 0) {
-					if (Input.GetKeyDown (KeyCode.E)) {
+					if (CharacterCKid.actuar) {
 						if (Entrar) {
 							if(Moveblock){
 							other.GetComponent<CharacterCKid>().MovAct = false;
