@@ -23,10 +23,9 @@ public class Edificio1Puerta : MonoBehaviour
 
     private void OnTriggerExit2D(Collider2D col)
     {
-        Ground.GetComponent<SpriteRenderer>().sortingOrder = 6;
-
         if (col.gameObject.tag == "Padre")
         {
+            Ground.GetComponent<SpriteRenderer>().sortingOrder = 6;
             FachadaSprite.SetActive(true);
             InteriorColliders.SetActive(false);
             LightsInside.SetActive(false);

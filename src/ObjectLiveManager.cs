@@ -71,6 +71,7 @@ public class ObjectLiveManager : MonoBehaviour
 
         ObjetoEnInventario = false;
         LiveBlock = false;
+        VolverA0();
 
     }
 

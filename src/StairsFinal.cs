@@ -23,7 +23,7 @@ public class StairsFinal : MonoBehaviour
         if (col.gameObject.tag == "Stairs")
         {
 
-            if (Player.GetComponent<CharacterFather>().InputY < 0.6f || Player.GetComponent<CharacterFather>().InputY > -0.6f)
+            if (Player.GetComponent<CharacterFather>().InputY < 0.6f && Player.GetComponent<CharacterFather>().InputY > -0.6f)
             {
                 Player.GetComponent<CharacterFather>().InputY = 0;
             }
@@ -112,6 +112,7 @@ public class StairsFinal : MonoBehaviour
 
             Player.GetComponent<CharacterFather>().DesGrounded = false;
             Player.GetComponent<Rigidbody2D>().gravityScale = 1;
+            Player.GetComponent<Rigidbody2D>().isKinematic = false;
 
             if (PlataformaActual != null)
             {

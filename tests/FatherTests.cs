@@ -259,8 +259,6 @@ public class FatherTests
         GameObject padre = Father(0);
         ObjectLiveManager manager = padre.GetComponent<ObjectLiveManager>();
         manager.Lives = before;
-        Scene.Run(1);
-        manager.BlockLive = true;
         GameObject.Find("Suelo").transform.position = new Vector3(0, floor - 0.5f, 0);
         padre.transform.position = new Vector3(0, floor + 0.8f + height, 0);
         Scene.Run(1);
