@@ -53,7 +53,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void ADeselectedMenuButtonIsClearedAsTheSelectionMoves()
+    public void ADeselectedMenuButtonIsClearedAsTheSelectionMovesAndSelectedAgainWhenNothingElseIs()
     {
         EventSystem events = Events(true);
         Button first = Make("Jugar", 0, 0).Add<Button>(), second = Make("Opciones", 0, 0).Add<Button>();
@@ -62,9 +62,15 @@ public class MenuTests
         first.Select();
         Assert.True(first.selected);
         second.Select();
+        Scene.Run(1);
         Assert.False(first.selected);
         Assert.True(second.selected);
         Assert.Same(second.gameObject, events.currentSelectedGameObject);
+        first.Select();
+        events.SetSelectedGameObject(null);
+        Scene.Run(1);
+        Assert.True(first.selected);
+        Assert.Same(first.gameObject, events.currentSelectedGameObject);
     }
 
     [Fact]
