@@ -57,7 +57,6 @@ public class CharacterCKid : MonoBehaviour
 	void Awake ()
 	{		
 		m_Rigidbody2D     = GetComponent<Rigidbody2D>();
-		BoxCollider2D a   = gameObject.GetComponent<BoxCollider2D>();
 	}
 
 	
@@ -122,15 +121,13 @@ public class CharacterCKid : MonoBehaviour
 	//Facedir e input en wall
 	void FixedUpdate()
 	{
-		var move = InputX;
-		
 		if (MovAct) 
 		{
-			if (move > 0 && !FaceRight && isGrounded) 
+			if (InputX > 0 && !FaceRight && isGrounded) 
 			{
 				Flip();
 			} 
-			else if (move < 0 && FaceRight && isGrounded)
+			else if (InputX < 0 && FaceRight && isGrounded)
 			{
 				Flip();
 			}
