@@ -447,16 +447,15 @@ public class CharacterFather : MonoBehaviour
 
     void FixedUpdate()
     {
-        float horizontal = InputX;
         if (MovAct == true)
         {
             if (!Anim.GetCurrentAnimatorStateInfo(0).IsTag("cog2"))
             {
-                if (horizontal > 0 && FaceRight == false && isGrounded == true)
+                if (InputX > 0 && FaceRight == false && isGrounded == true)
                 {
                     Flip();
                 }
-                else if (horizontal < 0 && FaceRight == true && isGrounded == true)
+                else if (InputX < 0 && FaceRight == true && isGrounded == true)
                 {
                     Flip();
                 }
